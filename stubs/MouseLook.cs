@@ -1,0 +1,6 @@
+// Stand-in for the first-person mouse-look script: only the member the scripts set.
+using UnityEngine;
+
+public class MouseLook : MonoBehaviour {
+	public float smoothing;
+}
