@@ -129,7 +129,12 @@ public class ScriptTests {
 		Program.Frame(KeyCode.H);
 		Program.Frame();
 		Assert.Equal(1, m.canvas.alpha);
-		Assert.Equal("hide show ", broadcasts);
+		// A climb while hidden shows the HUD, so the next H hides it.
+		Program.Frame(KeyCode.H);
+		m.player.transform.position = new Vector3(0, 96, 0);
+		Program.Frame();
+		Program.Frame(KeyCode.H);
+		Assert.Equal("hide show hide show hide ", broadcasts);
 	}
 
 	[Fact]

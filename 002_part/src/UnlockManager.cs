@@ -67,6 +67,7 @@ public class UnlockManager : MonoBehaviour {
 				wins++;
 				google.LogEvent("climb", "top", "null", wins);
 				loopsText.text += "Structure climbed " + wins + " time" + (wins != 1 ? "s" : string.Empty);
+				hidden = false;
 				Show();
 				Save();
 			}
